@@ -1,0 +1,172 @@
+// The five scenes that Unity would load, built from plain objects (0 menu, 1 garage, 2 summer race,
+// 3 bonus level, 4 winter race), with the race car, road pieces, traffic cars and passengers as prefabs.
+// Every texture, skin and material is a blank placeholder named after its field.
+using System.Reflection;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void Register()
+	{
+		Host.Scenes[0] = MainMenu;
+		Host.Scenes[1] = Garage;
+		Host.Scenes[2] = Race;
+		Host.Scenes[3] = Bonus;
+		Host.Scenes[4] = Race;
+	}
+
+	static void MainMenu()
+	{
+		Add<Menu>(new GameObject("Menu")).TimerZastavka = 3;
+	}
+
+	static void Garage()
+	{
+		Garagge garage = Add<Garagge>(new GameObject("Garage"));
+		GameObject preview = Host.Prefab(new GameObject("CarPreview") { tag = "Gar" });
+		for (int i = 1; i <= 33; i++) typeof(Garagge).GetField("car" + i).SetValue(garage, preview);
+	}
+
+	// The spawner comes first, so that the car exists when the others start.
+	static void Race()
+	{
+		GameObject car = RaceCar(1);
+		SozdanieAvto spawner = new GameObject("SozdanieAvto").AddComponent<SozdanieAvto>();
+		spawner.Cars = new GameObject[33];
+		for (int i = 0; i < 33; i++) spawner.Cars[i] = car;
+		GameObject skid = new GameObject("Skidmarks");
+		skid.AddComponent<MeshFilter>();
+		skid.AddComponent<Skidmarks>();
+		GameObject light = new GameObject("svetik");
+		light.AddComponent<Light>();
+		light.AddComponent<svetik>();
+	}
+
+	static void Bonus()
+	{
+		Add<nachalonachal>(new GameObject("nachalonachal")).car = RaceCar(2);
+	}
+
+	public static GameObject RaceCar(int level)
+	{
+		GameObject car = new GameObject("Car") { tag = "Player" };
+		car.transform.localPosition = new Vector3(0, 1, 0);
+		car.AddComponent<Rigidbody>().mass = 1200;
+		car.AddComponent<BoxCollider>().size = new Vector3(1.8f, 1, 4.2f);
+		CarController control = Add<CarController>(car);
+		Drivetrain drive = Add<Drivetrain>(car);
+		Generic road = Add<Generic>(car);
+		PauseAndStolknovenie pause = Add<PauseAndStolknovenie>(car);
+		Add<TimerRace>(car).razgon = 10;
+		car.GetComponent<TimerRace>().FPS = true;
+		string[] names = { "WheelFL", "WheelFR", "WheelRL", "WheelRR" };
+		control.wheels = new Wheel[4];
+		for (int i = 0; i < 4; i++)
+			control.wheels[i] = Part(names[i], car, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, -0.45f, i < 2 ? 1.35f : -1.35f)).AddComponent<Wheel>();
+		drive.poweredWheels = new[] { control.wheels[2], control.wheels[3] };
+		drive.gearRatios = new[] { -3.5f, 0, 3.5f, 2.2f, 1.5f, 1.1f, 0.9f };
+		control.centerOfMass = Part("centerOfMass", car, new Vector3(0, -0.4f, 0)).transform;
+		control.rule = Part("rule", car, Vector3.zero).transform;
+		drive.TAHstrelka = Part("TAHstrelka", car, Vector3.zero).transform;
+		drive.SPEEDstrelka = Part("SPEEDstrelka", car, Vector3.zero).transform;
+		control.Left = Button("Left", car, 0);
+		control.Right = Button("Right", car, 0);
+		control.Accel = Button("Accel", car, 0.07f);
+		control.Brake = Button("Brake", car, 0.07f);
+		control.stop = new[] { Part("stop", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
+		control.BackLight = new[] { Part("BackLight", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
+		pause.camVod = Part("camVod", car, Vector3.zero).AddComponent<Camera>();
+		pause.cam1 = Part("cam1", car, Vector3.zero).AddComponent<Camera>();
+		pause.camFd = Part("camFd", car, Vector3.zero).AddComponent<Camera>();
+		GameObject mirror = Part("mirror", car, Vector3.zero);
+		mirror.AddComponent<Camera>();
+		Add<Zercalo>(mirror);
+		pause.kuzov = new[] { Part("kuzov", car, Vector3.zero).AddComponent<Renderer>() };
+		pause.salon = new[] { Part("salon", car, Vector3.zero).AddComponent<Renderer>() };
+		pause.Level = level;
+		road.BONUS = level == 2;
+		road.TRAFFIC = level == 1;
+		road.ElementRoad = level == 1
+			? new[] { Road("Road0", null), Road("Road+30", null), Road("Road-30", null) }
+			: new[] { Road("Road0", null), Road("Road0", new[] { Passenger(), Passenger(), Passenger() }), Road("Road0", null), Road("Road+30", null), Road("Road-30", null) };
+		road.traffic = level == 1 ? new[] { Traffic("trafficL"), Traffic("trafficR") } : new GameObject[0];
+		return Host.Prefab(car);
+	}
+
+	// A straight piece 30 long from its origin; a turn is made by the rotation the next piece is placed with.
+	public static GameObject Road(string tag, GameObject[] people)
+	{
+		GameObject road = new GameObject(tag) { tag = tag };
+		BoxCollider ground = Part("0", road, Vector3.zero).AddComponent<BoxCollider>();
+		ground.center = new Vector3(0, -0.5f, 15);
+		ground.size = new Vector3(18, 1, 30);
+		Part("1", road, new Vector3(0, 0, 30));
+		Part("2", road, new Vector3(0, 0, -30));
+		float[] lanes = { -7, -3.5f, 3.5f, 7 };
+		for (int i = 0; i < 4; i++) Part((i + 3).ToString(), road, new Vector3(lanes[i], 1, 15)).transform.localRotation = Quaternion.Euler(0, i < 2 ? 180 : 0, 0);
+		if (people != null)
+		{
+			Add<PeopleGen>(road).cheloveki = people;
+			BoxCollider stop = road.AddComponent<BoxCollider>();
+			stop.isTrigger = true;
+			stop.center = new Vector3(0, 1, 15);
+			stop.size = new Vector3(6, 2, 10);
+		}
+		return Host.Prefab(road);
+	}
+
+	public static GameObject Traffic(string tag)
+	{
+		GameObject car = new GameObject(tag) { tag = tag };
+		car.transform.localPosition = new Vector3(0, 1, 0);
+		car.AddComponent<Rigidbody>().mass = 500;
+		car.AddComponent<BoxCollider>().size = new Vector3(1.8f, 1.2f, 4.2f);
+		TrMUVE muve = car.AddComponent<TrMUVE>();
+		muve.gearRatios = new[] { 3.5f, 2.2f, 1.5f, 1.1f, 0.9f };
+		muve.ReTorm = true;
+		muve.rays = Part("rays", car, new Vector3(0, 0, 2.3f)).transform;
+		muve.stop = new[] { Part("stop", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
+		string[] names = { "WheelFL", "WheelFR", "WheelRL", "WheelRR" };
+		muve.wheels = new WheelSamy[4];
+		for (int i = 0; i < 4; i++)
+			muve.wheels[i] = Part(names[i], car, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, -0.5f, i < 2 ? 1.35f : -1.35f)).AddComponent<WheelSamy>();
+		GameObject body = Part("body", car, Vector3.zero);
+		body.AddComponent<povorotkoles>();
+		car.AddComponent<renderertraffic>().MeshTraffic = new[] { body.AddComponent<Renderer>() };
+		return Host.Prefab(car);
+	}
+
+	static GameObject Passenger()
+	{
+		return Host.Prefab(new GameObject("Passanger") { tag = "Passanger" });
+	}
+
+	static GameObject Part(string name, GameObject parent, Vector3 local)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = local;
+		return go;
+	}
+
+	// An on-screen button: CarController places it by pixelInset; the scale widens it by a fraction of the screen.
+	static GUITexture Button(string name, GameObject car, float width)
+	{
+		GameObject go = Part(name, car, Vector3.zero);
+		go.transform.localScale = new Vector3(width, 0, 1);
+		return go.AddComponent<GUITexture>();
+	}
+
+	static T Add<T>(GameObject go) where T : Component
+	{
+		T c = go.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.FieldType == typeof(Texture2D) && f.GetValue(c) == null) f.SetValue(c, new Texture2D(1, 1) { name = f.Name });
+			if (f.FieldType == typeof(GUISkin) && f.GetValue(c) == null) f.SetValue(c, new GUISkin { name = f.Name });
+			if (f.FieldType == typeof(Material) && f.GetValue(c) == null) f.SetValue(c, new Material { name = f.Name });
+			if (f.FieldType == typeof(GUIStyle)) ((GUIStyle)f.GetValue(c)).normal.background = new Texture2D(1, 1) { name = f.Name };
+		}
+		return c;
+	}
+}
