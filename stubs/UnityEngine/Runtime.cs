@@ -314,7 +314,7 @@ namespace UnityEngine
 				foreach (object e in (System.Collections.IList)v) n.Add(CopyValue(e, map));
 				return n;
 			}
-			if (!t.IsSerializable) return v;
+			if (!Attribute.IsDefined(t, typeof(SerializableAttribute))) return v;
 			object copy = Activator.CreateInstance(t);
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public)) f.SetValue(copy, CopyValue(f.GetValue(v), map));
 			return copy;
