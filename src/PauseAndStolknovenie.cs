@@ -128,7 +128,9 @@ public class PauseAndStolknovenie : MonoBehaviour {
 
         pauseEnabled = false;
         Time.timeScale = 1;
-		AudioListener.volume = 1;
+		SOUND = PlayerPrefs.GetInt("sound");
+		if (SOUND == 0){AudioListener.volume = 1;}
+		else {AudioListener.volume = 0;}
 		
 
 		//камеры
@@ -299,6 +301,7 @@ public class PauseAndStolknovenie : MonoBehaviour {
 				SOUND = PlayerPrefs.GetInt("sound");
 				ABS = PlayerPrefs.GetInt("ABS");
 				TURNS = PlayerPrefs.GetInt("turns");
+				YazikZadan = PlayerPrefs.GetInt("YazikZadan");
 			if (GUI.Button(new Rect(Screen.width*0.275f,Screen.height*0.21f,Screen.width*0.45f,Screen.height*0.146f),Conture,Menu)){ 
                			pauseEnabled = false;
             	}
