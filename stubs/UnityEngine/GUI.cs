@@ -40,9 +40,7 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text) { Box(position, text, skin.box); }
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, style, 0); }
-		public static void Label(Rect position, string text) { Label(position, text, skin.label); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style, 0); }
-		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Record("Button", position, text, style, 0);

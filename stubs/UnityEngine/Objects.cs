@@ -29,9 +29,7 @@ namespace UnityEngine
 		internal bool prefab, destroyed;
 		internal List<Component> components = new List<Component>();
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -120,7 +118,6 @@ namespace UnityEngine
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * p; }
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }

@@ -115,7 +115,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public struct RaycastHit
@@ -191,8 +190,8 @@ namespace UnityEngine
 					}
 					else if (entered)
 					{
-						Host.Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-						Host.Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+						Host.Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+						Host.Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 					}
 				}
 			contacts = now;
