@@ -59,10 +59,7 @@ public static class Scenes
 		PauseAndStolknovenie pause = Add<PauseAndStolknovenie>(car);
 		Add<TimerRace>(car).razgon = 10;
 		car.GetComponent<TimerRace>().FPS = true;
-		string[] names = { "WheelFL", "WheelFR", "WheelRL", "WheelRR" };
-		control.wheels = new Wheel[4];
-		for (int i = 0; i < 4; i++)
-			control.wheels[i] = Part(names[i], car, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, -0.45f, i < 2 ? 1.35f : -1.35f)).AddComponent<Wheel>();
+		control.wheels = Wheels<Wheel>(car, -0.45f);
 		drive.poweredWheels = new[] { control.wheels[2], control.wheels[3] };
 		drive.gearRatios = new[] { -3.5f, 0, 3.5f, 2.2f, 1.5f, 1.1f, 0.9f };
 		control.centerOfMass = Part("centerOfMass", car, new Vector3(0, -0.4f, 0)).transform;
@@ -126,14 +123,20 @@ public static class Scenes
 		muve.ReTorm = true;
 		muve.rays = Part("rays", car, new Vector3(0, 0, 2.3f)).transform;
 		muve.stop = new[] { Part("stop", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
-		string[] names = { "WheelFL", "WheelFR", "WheelRL", "WheelRR" };
-		muve.wheels = new WheelSamy[4];
-		for (int i = 0; i < 4; i++)
-			muve.wheels[i] = Part(names[i], car, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, -0.5f, i < 2 ? 1.35f : -1.35f)).AddComponent<WheelSamy>();
+		muve.wheels = Wheels<WheelSamy>(car, -0.5f);
 		GameObject body = Part("body", car, Vector3.zero);
 		body.AddComponent<povorotkoles>();
 		car.AddComponent<renderertraffic>().MeshTraffic = new[] { body.AddComponent<Renderer>() };
 		return Host.Prefab(car);
+	}
+
+	static T[] Wheels<T>(GameObject car, float y) where T : Component
+	{
+		string[] names = { "WheelFL", "WheelFR", "WheelRL", "WheelRR" };
+		T[] wheels = new T[4];
+		for (int i = 0; i < 4; i++)
+			wheels[i] = Part(names[i], car, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, y, i < 2 ? 1.35f : -1.35f)).AddComponent<T>();
+		return wheels;
 	}
 
 	static GameObject Passenger()

@@ -193,7 +193,7 @@ public class JobTests
 	{
 		Play.Race();
 		Play.Run("key UpArrow", "frames 400");
-		float time = float.Parse(Host.Drawn.First(c => c.text.EndsWith("сек") == false && c.text.StartsWith(" ") && c.kind == "Label" && c.background == null).text, CultureInfo.InvariantCulture);
+		float time = float.Parse(Host.Drawn.First(c => c.background == null).text, CultureInfo.InvariantCulture);
 		Assert.InRange(time, 3, 10);
 		Assert.InRange(float.Parse(Host.Drawn.Last().text.Substring(4), CultureInfo.InvariantCulture), 49, 51);
 	}
