@@ -44,7 +44,7 @@ public static class Program
 				foreach (DrawnControl c in Host.Drawn) o.AppendLine(c.ToString());
 				foreach (GameObject go in Host.Objects)
 					foreach (GUITexture t in go.GetComponents<GUITexture>())
-						if (t.enabled) o.AppendLine("GUITexture " + go.name + " " + t.GetScreenRect());
+						if (t.enabled) o.AppendLine("GUITexture " + go.name + " " + t.pixelInset);
 				o.AppendLine(string.Format(CultureInfo.InvariantCulture, "level {0} timeScale {1} volume {2}", Application.loadedLevel, Time.timeScale, AudioListener.volume));
 				break;
 			case "inspect":

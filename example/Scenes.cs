@@ -66,10 +66,10 @@ public static class Scenes
 		control.rule = Part("rule", car, Vector3.zero).transform;
 		drive.TAHstrelka = Part("TAHstrelka", car, Vector3.zero).transform;
 		drive.SPEEDstrelka = Part("SPEEDstrelka", car, Vector3.zero).transform;
-		control.Left = Button("Left", car, 0);
-		control.Right = Button("Right", car, 0);
-		control.Accel = Button("Accel", car, 0.07f);
-		control.Brake = Button("Brake", car, 0.07f);
+		control.Left = Part("Left", car, Vector3.zero).AddComponent<GUITexture>();
+		control.Right = Part("Right", car, Vector3.zero).AddComponent<GUITexture>();
+		control.Accel = Part("Accel", car, Vector3.zero).AddComponent<GUITexture>();
+		control.Brake = Part("Brake", car, Vector3.zero).AddComponent<GUITexture>();
 		control.stop = new[] { Part("stop", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
 		control.BackLight = new[] { Part("BackLight", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
 		pause.camVod = Part("camVod", car, Vector3.zero).AddComponent<Camera>();
@@ -150,14 +150,6 @@ public static class Scenes
 		go.transform.parent = parent.transform;
 		go.transform.localPosition = local;
 		return go;
-	}
-
-	// An on-screen button: CarController places it by pixelInset; the scale widens it by a fraction of the screen.
-	static GUITexture Button(string name, GameObject car, float width)
-	{
-		GameObject go = Part(name, car, Vector3.zero);
-		go.transform.localScale = new Vector3(width, 0, 1);
-		return go.AddComponent<GUITexture>();
 	}
 
 	static T Add<T>(GameObject go) where T : Component

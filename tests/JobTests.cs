@@ -90,7 +90,7 @@ public class JobTests
 	public void TouchButtonsAndTiltSteerTheCar()
 	{
 		Play.Race();
-		Play.Run("touch 1200 100", "frames 100");
+		Play.Run("touch 1158.9 100", "frames 100");
 		Assert.True(Play.Speed > 5);
 		Play.Run("untouch", "touch 140 100", "frames 20");
 		Transform rule = Play.Find<CarController>().rule;

@@ -87,7 +87,7 @@ namespace UnityEngine
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 		Quaternion rot = Quaternion.identity;
-		public Vector3 localPosition, localScale = Vector3.one;
+		public Vector3 localPosition;
 		public Quaternion localRotation { get { return rot; } set { rot = value.Normal(); } }
 
 		// Keeps the world position and rotation, as Unity does.
@@ -135,13 +135,8 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Rect pixelInset;
-		// Screen pixels from the bottom left: pixelInset, widened by the transform's scale as a fraction of the screen.
-		public Rect GetScreenRect()
-		{
-			Vector3 s = transform.localScale;
-			return new Rect(pixelInset.x, pixelInset.y, s.x * Screen.width + pixelInset.width, s.y * Screen.height + pixelInset.height);
-		}
-		public bool HitTest(Vector3 screenPosition) { return GetScreenRect().Contains(screenPosition); }
+		// Screen pixels from the bottom left.
+		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
 
 	public enum TextureFormat { RGB24 }

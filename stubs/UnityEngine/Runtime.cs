@@ -282,7 +282,6 @@ namespace UnityEngine
 			d.transform.parent = parent;
 			d.transform.localPosition = s.transform.localPosition;
 			d.transform.localRotation = s.transform.localRotation;
-			d.transform.localScale = s.transform.localScale;
 			foreach (Component c in s.components)
 				if (!(c is Transform))
 				{
