@@ -47,7 +47,7 @@ public static class Scenes
 		Add<nachalonachal>(new GameObject("nachalonachal")).car = RaceCar(2);
 	}
 
-	public static GameObject RaceCar(int level)
+	static GameObject RaceCar(int level)
 	{
 		GameObject car = new GameObject("Car") { tag = "Player" };
 		car.transform.localPosition = new Vector3(0, 1, 0);
@@ -91,7 +91,7 @@ public static class Scenes
 	}
 
 	// A straight piece 30 long from its origin; a turn is made by the rotation the next piece is placed with.
-	public static GameObject Road(string tag, GameObject[] people)
+	static GameObject Road(string tag, GameObject[] people)
 	{
 		GameObject road = new GameObject(tag) { tag = tag };
 		BoxCollider ground = Part("0", road, Vector3.zero).AddComponent<BoxCollider>();
