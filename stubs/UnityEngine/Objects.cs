@@ -14,13 +14,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Copy(original, position, rotation); }
 		// Takes effect at the end of the frame.
 		public static void Destroy(Object obj) { if (obj != null) Host.doomed.Add(obj); }
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (GameObject go in Host.objects)
-				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c)) return c;
-			return null;
-		}
+		public static Object FindObjectOfType(Type type) { return Host.All<Component>().Find(type.IsInstanceOfType); }
 	}
 
 	public sealed class GameObject : Object

@@ -129,20 +129,11 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		internal static HashSet<Tuple<Collider, Collider>> contacts = new HashSet<Tuple<Collider, Collider>>();
 
-		static List<T> All<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			foreach (GameObject go in Host.objects)
-				foreach (Component c in go.components)
-					if (c is T) list.Add((T)c);
-			return list;
-		}
-
 		// Boxes that hold the ray's origin, and triggers, are passed over.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit { distance = float.MaxValue };
-			foreach (BoxCollider box in All<BoxCollider>())
+			foreach (BoxCollider box in Host.All<BoxCollider>())
 			{
 				if (box.isTrigger) continue;
 				Quaternion inv = Quaternion.Inverse(box.transform.rotation);
@@ -168,11 +159,11 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
-			foreach (WheelCollider w in All<WheelCollider>()) w.Step(dt);
-			foreach (Rigidbody b in All<Rigidbody>()) b.Step(dt);
+			foreach (WheelCollider w in Host.All<WheelCollider>()) w.Step(dt);
+			foreach (Rigidbody b in Host.All<Rigidbody>()) b.Step(dt);
 			// Overlaps of boxes where one has a rigidbody: OnCollisionEnter once, or for a trigger
 			// OnTriggerEnter and then OnTriggerStay each step.
-			List<BoxCollider> boxes = All<BoxCollider>();
+			List<BoxCollider> boxes = Host.All<BoxCollider>();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)

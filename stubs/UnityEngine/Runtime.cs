@@ -127,9 +127,17 @@ namespace UnityEngine
 			try { Scenes[level](); } finally { building = false; }
 			Application.loadedLevel = level;
 			Time.timeSinceLevelLoad = 0;
-			foreach (GameObject go in objects.ToArray())
-				foreach (Component c in go.components.ToArray())
-					if (c is MonoBehaviour) Call(c, "Awake");
+			foreach (MonoBehaviour m in All<MonoBehaviour>()) Call(m, "Awake");
+		}
+
+		// The components of a type on the scene's objects, in scene order.
+		internal static List<T> All<T>() where T : Component
+		{
+			List<T> list = new List<T>();
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components)
+					if (c is T) list.Add((T)c);
+			return list;
 		}
 
 		// Marks an object and its children as a prefab: it never runs and is never found; only its copies run.
@@ -270,8 +278,7 @@ namespace UnityEngine
 			if (!building)
 				foreach (object c in map.Values)
 					if (c is MonoBehaviour) Call((Component)c, "Awake");
-			object copy = map[original];
-			return (Object)copy;
+			return (Object)map[original];
 		}
 
 		static GameObject Clone(GameObject s, Transform parent, Dictionary<object, object> map)
