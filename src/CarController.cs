@@ -525,7 +525,7 @@ public class CarController : MonoBehaviour
 		MECHANIC=PlayerPrefs.GetInt("kpp");
 		
 		ACCELEROMETR=PlayerPrefs.GetInt("acc");
-		Chuvtvitelnost=PlayerPrefs.GetFloat("kRule");
+		Chuvtvitelnost=PlayerPrefs.GetFloat("kRule",1);
 		ABS=PlayerPrefs.GetInt("ABS");
 		
 		

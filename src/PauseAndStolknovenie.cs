@@ -233,9 +233,8 @@ public class PauseAndStolknovenie : MonoBehaviour {
 			}
 			
 			if (paus == 1 && !skin){
-				money = money + (int)PlusMony;
 				skin = true;
-				PlayerPrefs.SetInt("money",money);
+				PlayerPrefs.SetInt("money",money + (int)PlusMony);
 			}
 			if (paus == 0){GUI.Label(new Rect(Screen.width * 0.39f, Screen.height *0.035f,Screen.height*0.3f,Screen.height*0.1f)," $ " + (int)PlusMony,schet);}
 			
@@ -394,7 +393,7 @@ public class PauseAndStolknovenie : MonoBehaviour {
 				
 				GUI.Box(new Rect(Screen.width*0.3f,Screen.height*0.22f,Screen.width*0.4f,Screen.height*0.58f),GameOver,stile0);
 				GUI.Label(new Rect(Screen.width*0.26f,Screen.height*0.4f,Screen.width*0.5f,Screen.height*0.1f),Zarb  + (int)PlusMony + "$",km);
-				GUI.Label(new Rect(Screen.width*0.26f,Screen.height*0.48f,Screen.width*0.5f,Screen.height*0.1f),Passed + ((int)metr * 0.1) + Km,km);
+				GUI.Label(new Rect(Screen.width*0.26f,Screen.height*0.48f,Screen.width*0.5f,Screen.height*0.1f),Passed + ((int)metr / 10.0) + Km,km);
 				if (GUI.Button(new Rect(Screen.width*0.305f,Screen.height*0.7f,Screen.width*0.19f,Screen.height*0.09f),Back,Menu2)){
 					if (reclama == 1){
 						ShowInterstitial();

@@ -169,6 +169,26 @@ public class JobTests
 		finally { Console.SetOut(console); }
 	}
 
+	// Paused twice and then ended by a collision past 300 m, with no sensitivity saved.
+	[Fact]
+	public void ARaceAddsItsEarningsOnceStartsAtSensitivity1AndShowsTheDistanceToOneDecimal()
+	{
+		Play.Race(("language", 2), ("money", 100));
+		Play.Run("key UpArrow", "frames 1");
+		Assert.Equal(1, Play.Find<CarController>().Chuvtvitelnost);
+		for (int i = 0; i < 2; i++)
+		{
+			Play.Run("frames 300", "key Escape", "frames 2", "unkey Escape");
+			Play.Click("continue");
+		}
+		Generic road = Play.Find<Generic>();
+		for (int i = 0; i < 2000 && road.Km < 3; i++) Play.Run("frames 1");
+		UnityEngine.Object.Instantiate(road.traffic[0], road.transform.position + road.transform.forward * 3, road.transform.rotation);
+		Play.Run("frames 60");
+		Assert.Equal(100 + (int)Play.Find<PauseAndStolknovenie>().PlusMony, PlayerPrefs.GetInt("money"));
+		Assert.Matches(@"^passed: \d+\.\d km$", Host.Drawn.First(c => c.text.StartsWith("passed")).text);
+	}
+
 	[Fact]
 	public void BonusLevelPaysForPassengersAtAStopAndEndsAfterTwoMinutes()
 	{
