@@ -72,6 +72,7 @@ public static class Program
 
 	static string Show(object v)
 	{
+		if (v is Mesh) return ((Mesh)v).vertices.Length + " vertices, " + ((Mesh)v).triangles.Length / 3 + " triangles";
 		if (v is UnityEngine.Object) return ((UnityEngine.Object)v).name;
 		if (v is IEnumerable && !(v is string)) return "[" + string.Join(", ", ((IEnumerable)v).Cast<object>().Select(Show)) + "]";
 		return Convert.ToString(v, CultureInfo.InvariantCulture) ?? "null";

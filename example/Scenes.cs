@@ -60,8 +60,12 @@ public static class Scenes
 		Add<TimerRace>(car).razgon = 10;
 		car.GetComponent<TimerRace>().FPS = true;
 		control.wheels = Wheels<Wheel>(car, -0.45f);
+		// A grip within CarController's braking bands; the rear wheels don't steer.
+		foreach (Wheel w in control.wheels) w.grip = 1.5f;
+		control.wheels[2].maxSteeringAngle = control.wheels[3].maxSteeringAngle = 0;
 		drive.poweredWheels = new[] { control.wheels[2], control.wheels[3] };
 		drive.gearRatios = new[] { -3.5f, 0, 3.5f, 2.2f, 1.5f, 1.1f, 0.9f };
+		drive.korectirovkaSpeed = -2.4f;
 		control.centerOfMass = Part("centerOfMass", car, new Vector3(0, -0.4f, 0)).transform;
 		control.rule = Part("rule", car, Vector3.zero).transform;
 		drive.TAHstrelka = Part("TAHstrelka", car, Vector3.zero).transform;

@@ -19,6 +19,22 @@ public class DrivingTests
 		Assert.True(drivetrain.gear > 3);
 	}
 
+	// The front wheels turn the nose to the side steered, the velocity follows, and the car keeps the road.
+	[Fact]
+	public void SteeringLeftThenRightTurnsTheHeadingToEachSideAndTheCarStaysOnTheRoad()
+	{
+		Play.Race();
+		Play.Run("key UpArrow", "frames 150", "unkey UpArrow", "key LeftArrow", "frames 20", "unkey LeftArrow", "frames 20");
+		Transform car = GameObject.FindWithTag("Player").transform;
+		Assert.InRange(car.rotation.eulerAngles.y, 270, 359);
+		Assert.True(Vector3.Dot(car.GetComponent<Rigidbody>().velocity.normalized, car.forward) > 0.99f);
+		Play.Run("key RightArrow", "frames 40", "unkey RightArrow", "frames 20");
+		Assert.InRange(car.rotation.eulerAngles.y, 1, 90);
+		Assert.True(Vector3.Dot(car.GetComponent<Rigidbody>().velocity.normalized, car.forward) > 0.99f);
+		Assert.InRange(car.position.y, 0.5f, 1.5f);
+		Assert.InRange(car.position.x, -9, 9);
+	}
+
 	// Brakes from about 120 km/h for 5 s; returns the brake values CarController set and the lowest slip.
 	static (HashSet<float> brakes, float slip) BrakeFromSpeed(int abs)
 	{
