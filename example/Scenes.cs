@@ -103,8 +103,18 @@ public static class Scenes
 		ground.size = new Vector3(18, 1, 30);
 		Part("1", road, new Vector3(0, 0, 30));
 		Part("2", road, new Vector3(0, 0, -30));
-		float[] lanes = { -7, -3.5f, 3.5f, 7 };
+		float[] lanes = { -6.75f, -2.25f, 2.25f, 6.75f };
 		for (int i = 0; i < 4; i++) Part((i + 3).ToString(), road, new Vector3(lanes[i], 1, 15)).transform.localRotation = Quaternion.Euler(0, i < 2 ? 180 : 0, 0);
+		// Kerbs at both edges, between the two directions and between the lanes of each, each lane midway
+		// between two of them, so that a traffic car's side rays find its lane's edges.
+		for (int i = -2; i <= 2; i++)
+		{
+			GameObject kerb = Part("kerb", road, new Vector3(i * 4.5f, 0, 15));
+			kerb.tag = "bordur";
+			BoxCollider box = kerb.AddComponent<BoxCollider>();
+			box.center = new Vector3(0, 0.75f, 0);
+			box.size = new Vector3(0.2f, 1.5f, 30);
+		}
 		if (people != null)
 		{
 			Add<PeopleGen>(road).cheloveki = people;
@@ -125,6 +135,7 @@ public static class Scenes
 		TrMUVE muve = car.AddComponent<TrMUVE>();
 		muve.gearRatios = new[] { 3.5f, 2.2f, 1.5f, 1.1f, 0.9f };
 		muve.ReTorm = true;
+		muve.centerOfMass = Part("centerOfMass", car, new Vector3(0, -0.3f, 0)).transform;
 		muve.rays = Part("rays", car, new Vector3(0, 0, 2.3f)).transform;
 		muve.stop = new[] { Part("stop", car, new Vector3(0, 0, -2.1f)).AddComponent<Light>() };
 		muve.wheels = Wheels<WheelSamy>(car, -0.5f);

@@ -115,4 +115,27 @@ public class DrivingTests
 		Play.Run("frames 1");
 		Assert.False(Play.Find<renderertraffic>().MeshTraffic[0].enabled);
 	}
+
+	// With turns on and the player's car parked, each traffic car made in the first 30 s keeps within 0.5
+	// of the middle of the lane it was made in, on every road piece it is over, straight or turned.
+	[Fact]
+	public void TrafficKeepsItsLaneAlongStraightsAndThroughBends()
+	{
+		Play.Load(2, ("select", 2));
+		Dictionary<GameObject, float> lanes = new Dictionary<GameObject, float>();
+		for (int i = 0; i < 150; i++)
+		{
+			Play.Run("frames 10");
+			Generic road = Play.Find<Generic>();
+			foreach (GameObject car in road.insT.Concat(road.insTT).Select(t => t.Instantiated))
+				foreach (Transform piece in road.FwdGens.Concat(road.BackGens).Select(g => g.Instantiated.transform))
+				{
+					Vector3 p = Quaternion.Inverse(piece.rotation) * (car.transform.position - piece.position);
+					if (p.z < 0 || p.z >= 30) continue;
+					if (!lanes.ContainsKey(car)) lanes[car] = p.x;
+					Assert.InRange(p.x, lanes[car] - 0.5f, lanes[car] + 0.5f);
+				}
+		}
+		Assert.Equal(4, lanes.Values.Select(x => (int)x).Distinct().Count());
+	}
 }

@@ -21,13 +21,25 @@ namespace UnityEngine
 		}
 		public Vector3 GetPointVelocity(Vector3 position) { return velocity + Vector3.Cross(angularVelocity, position - worldCenterOfMass); }
 
+		// Diagonal inertia of the body's box, or of a unit cube.
+		Vector3 Inertia()
+		{
+			BoxCollider box = GetComponent<BoxCollider>();
+			Vector3 s = box != null ? box.size : Vector3.one;
+			return new Vector3(s.y * s.y + s.z * s.z, s.x * s.x + s.z * s.z, s.x * s.x + s.y * s.y) * (mass / 12);
+		}
+
+		// The change of velocity along a direction at a point that a unit impulse there gives.
+		internal float InverseMassAt(Vector3 position, Vector3 direction)
+		{
+			Vector3 i = Inertia(), c = Quaternion.Inverse(transform.rotation) * Vector3.Cross(position - worldCenterOfMass, direction);
+			return 1 / mass + c.x * c.x / i.x + c.y * c.y / i.y + c.z * c.z / i.z;
+		}
+
 		internal void Step(float dt)
 		{
 			Quaternion q = transform.rotation, inv = Quaternion.Inverse(q);
-			// Diagonal inertia of the body's box, or of a unit cube.
-			BoxCollider box = GetComponent<BoxCollider>();
-			Vector3 s = box != null ? box.size : Vector3.one;
-			Vector3 inertia = new Vector3(s.y * s.y + s.z * s.z, s.x * s.x + s.z * s.z, s.x * s.x + s.y * s.y) * (mass / 12);
+			Vector3 inertia = Inertia();
 			Vector3 tl = inv * torque, wl = inv * angularVelocity;
 			wl += new Vector3(tl.x / inertia.x, tl.y / inertia.y, tl.z / inertia.z) * dt;
 			angularVelocity = q * wl;
@@ -101,12 +113,13 @@ namespace UnityEngine
 			Vector3 up = transform.up, fwd = steer * Vector3.forward, side = steer * Vector3.right;
 			Vector3 v = body.GetPointVelocity(hit.point);
 			float load = Mathf.Max(0, suspensionSpring.spring * (reach - hit.distance) - suspensionSpring.damper * Vector3.Dot(v, up));
-			// The force that would stop this wheel's share of the body within the step.
-			float share = body.mass / 4 / dt, vf = Vector3.Dot(v, fwd), vs = Vector3.Dot(v, side);
-			float fx = motorTorque / radius - Mathf.Sign(vf) * Mathf.Min(brakeTorque / radius, Mathf.Abs(vf) * share);
+			// Braking and sideways grip take back within the step a quarter of the slide that the contact alone
+			// could stop, so that the four wheels together never overshoot.
+			float vf = Vector3.Dot(v, fwd), vs = Vector3.Dot(v, side);
+			float fx = motorTorque / radius - Mathf.Sign(vf) * Mathf.Min(brakeTorque / radius, Mathf.Abs(vf) / (4 * body.InverseMassAt(hit.point, fwd) * dt));
 			float gripF = load * forwardFriction.stiffness, gripS = load * sidewaysFriction.stiffness;
 			fx = Mathf.Clamp(fx, -gripF, gripF);
-			float fy = Mathf.Clamp(-vs * share, -gripS, gripS);
+			float fy = Mathf.Clamp(-vs / (4 * body.InverseMassAt(hit.point, side) * dt), -gripS, gripS);
 			body.AddForceAtPosition(up * load + fwd * fx + side * fy, hit.point);
 			rpm = vf / (2 * Mathf.PI * radius) * 60;
 		}
