@@ -233,7 +233,7 @@ public class CarController : MonoBehaviour
 		{
 			// Every 0.09 s one sample fills the next slot. St starts at 0, so the first tick only
 			// advances it, and after that it cycles 1 to 4.
-			if(timerSteer1>0.0f){timerSteer1-=Time.fixedDeltaTime;}
+			if(timerSteer1>0.0f && Event.current.type==EventType.Repaint){timerSteer1-=Time.deltaTime;}
 			if(timerSteer1<=0.0f)
 			{
 				if(St==1)
@@ -304,7 +304,9 @@ public class CarController : MonoBehaviour
 		// The rate f is in full-lock units per second, and returning toward centre uses the
 		// release times. For example, steerTime 1.2, veloSteerTime 0.1 and speed 10 give f = 1/2.2
 		// ≈ 0.45. If steering is past driftPer, f grows by 1 + gap × steerCorrectionFactor. The
-		// final check stops steering from overshooting the input.
+		// final check stops steering from overshooting the input. OnGUI runs for several events a
+		// frame, so steering eases once a frame, on the Repaint event.
+		if(Event.current.type==EventType.Repaint)
 		if(steerInput<steering){
 			float f=(steering>0.0f)?
 							1.0f/(steerReleaseTime+veloSteerReleaseTime*forwardSpeed):
@@ -495,7 +497,7 @@ public class CarController : MonoBehaviour
 				// With defaults, the car shifts up once rpm passes 6000, at least 0.25 s after the
 				// last upshift. It shifts down below 3000 rpm, only above first forward gear and
 				// with averaged slip below -0.002.
-				if(timerShiftUP>=0.0f){timerShiftUP-=Time.fixedDeltaTime;}
+				if(timerShiftUP>=0.0f && Event.current.type==EventType.Repaint){timerShiftUP-=Time.deltaTime;}
 	    if (drivetrain.rpm> drivetrain.torqueRPM+UpRPM && timerShiftUP<0.0f && drivetrain.gear>=1) 
 		{
 		
@@ -503,7 +505,7 @@ public class CarController : MonoBehaviour
 		timerShiftUP=0.25f;
 		}
 		
-		if(timerShiftDOWN>=0.0f){timerShiftDOWN-=Time.fixedDeltaTime;}
+		if(timerShiftDOWN>=0.0f && Event.current.type==EventType.Repaint){timerShiftDOWN-=Time.deltaTime;}
 		if (drivetrain.gear>2 && drivetrain.rpm< drivetrain.torqueRPM-UpRPM/2 && drivetrain.slipRatio<-0.002 && timerShiftDOWN<0.0f)
 		{
 		
@@ -717,10 +719,10 @@ public class CarController : MonoBehaviour
 				
 				}
 			
-			// In automatic, near idle without accel, the gear returns to first forward.
+			// In automatic, near idle without accel, the gear returns to first forward, unless reversing.
 			if(MECHANIC==0)
 			{
-				if((drivetrain.rpm<drivetrain.minRPM+150) && !accelKey)
+				if((drivetrain.rpm<drivetrain.minRPM+150) && !accelKey && zadniyaBleat==0)
 				{drivetrain.gear=2;}
 				
 			}

@@ -585,7 +585,7 @@ public class Garagge : MonoBehaviour {
 				}
 			}
 			GUIStyle d=new GUIStyle(GUI.skin.label);
-			d.normal.background = CarMarka10;
+			d.normal.background = CarMarka11;
 			GUI.Box(new Rect(Screen.width*0.28f,Screen.height*0.08f,Screen.width*0.13f,Screen.height*0.15f)," ",d);
 			carname="3102    ";
 		}
@@ -1317,7 +1317,7 @@ public class Garagge : MonoBehaviour {
 		}
 		if (timerok>0){
 			GUI.Label(new Rect(Screen.width*0.35f,Screen.height*0.465f,Screen.width*0.3f,Screen.height*0.08f),bomzh,carfont);
-			timerok-=Time.fixedDeltaTime;
+			if(Event.current.type==EventType.Repaint){timerok-=Time.fixedDeltaTime;}
 		}
 		GUI.Label(new Rect(Screen.width*0.35f,Screen.height*0.795f,100,20),Speed+MaxSpeed+kmh,TTX);
 		GUI.Label(new Rect(Screen.width*0.68f,Screen.height*0.795f,100,20),Accel+Razgon+sec,TTX);
@@ -1377,7 +1377,7 @@ public class Garagge : MonoBehaviour {
 				bon.normal.background = BackgroundBon2;
 			}
 			GUI.Box(new Rect(0,0,Screen.width,Screen.height)," ",bon);
-			if(timerLoad>0){
+			if(timerLoad>0&&Event.current.type==EventType.Repaint){
 				timerLoad-=Time.fixedDeltaTime;
 			}
 			if(timerLoad<0){
@@ -1435,7 +1435,7 @@ public class Garagge : MonoBehaviour {
 				no.normal.background = BackgroundLoad2Eng;
 			}
 			GUI.Box(new Rect(0,0,Screen.width,Screen.height)," ",no);			
-			if(timerLoad>0){
+			if(timerLoad>0&&Event.current.type==EventType.Repaint){
 				timerLoad-=Time.fixedDeltaTime;
 			}
 

@@ -49,7 +49,7 @@ public class Generic : MonoBehaviour
 	{
 		napravlenie=1;orientation=1;
 
-		GameObject C =(GameObject)Instantiate (ElementRoad[0], new Vector3(0,0,-50), new Quaternion(0,0,0,0));
+		GameObject C =(GameObject)Instantiate (ElementRoad[0], new Vector3(0,0,-50), Quaternion.identity);
 		RoadGenerated Fgen = new RoadGenerated();
 		Fgen.Instantiated =C;
 		BackGens.Add(Fgen); FwdGens.Add(Fgen); 
@@ -96,7 +96,7 @@ public class Generic : MonoBehaviour
 
 		if(Mathf.Abs(transform.position.z)>250)
 		{
-			KmPlus=Km;
+			KmPlus=Km-Mathf.Abs(transform.position.x)*0.01f;
 			float k=transform.position.z;
 			transform.position =new Vector3 (transform.position.x,transform.position.y,transform.position.z-k);
 
@@ -126,7 +126,7 @@ public class Generic : MonoBehaviour
 
 		if(Mathf.Abs(transform.position.x)>250)
 		{
-			KmPlus=Km;
+			KmPlus=Km-Mathf.Abs(transform.position.z)*0.01f;
 			float k=transform.position.x;
 			transform.position =new Vector3 (transform.position.x-k,transform.position.y,transform.position.z);
 

@@ -121,12 +121,14 @@ public class Menu: MonoBehaviour
 				StrNastr = 1;
 				NastroikiON++;
 
-				ACCELEROMETR = PlayerPrefs.GetInt("acc");
-				Chuvtvitelnost = PlayerPrefs.GetFloat("kRule", 1f);
-				KPP = PlayerPrefs.GetInt("kpp");
-				SOUND = PlayerPrefs.GetInt("sound");
-				ABS = PlayerPrefs.GetInt("ABS");
-				TURNS = PlayerPrefs.GetInt("turns");
+				if(NastroikiON == 1){
+					ACCELEROMETR = PlayerPrefs.GetInt("acc");
+					Chuvtvitelnost = PlayerPrefs.GetFloat("kRule", 1f);
+					KPP = PlayerPrefs.GetInt("kpp");
+					SOUND = PlayerPrefs.GetInt("sound");
+					ABS = PlayerPrefs.GetInt("ABS");
+					TURNS = PlayerPrefs.GetInt("turns");
+				}
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.739f, Screen.height * 0.59f, Screen.width * 0.263f, Screen.height * 0.115f), " ", Knopka3)){
 				Application.Quit();

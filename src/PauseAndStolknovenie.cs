@@ -218,8 +218,8 @@ public class PauseAndStolknovenie : MonoBehaviour {
 			schet.fontSize = (int)(hohoho/13.2f);
 			if (paus == 0){skin = false;
 			
-				if (Level == 1){
-					PlusMony += (rigidbody.velocity.magnitude * rigidbody.velocity.magnitude)/180000;
+				if (Level == 1 && Event.current.type == EventType.Repaint){
+					PlusMony += (rigidbody.velocity.magnitude * rigidbody.velocity.magnitude)/3600*Time.deltaTime;
 				}
 				if (Level == 2){
 					
@@ -244,7 +244,7 @@ public class PauseAndStolknovenie : MonoBehaviour {
 					sw += 1;
 				}
 				
-				if (Input.GetKeyDown("c")){sw += 1;}
+				if (Input.GetKeyDown("c") && Event.current.type == EventType.Repaint){sw += 1;}
 			}
 		
 			if (sw == 1) 
@@ -410,7 +410,7 @@ public class PauseAndStolknovenie : MonoBehaviour {
 							
 				Application.LoadLevel(Application.loadedLevel);
             		}
-			if (TimerStolk > 0){TimerStolk -= Time.fixedDeltaTime;	}
+			if (TimerStolk > 0 && Event.current.type == EventType.Repaint){TimerStolk -= Time.deltaTime;	}
 			if (TimerStolk < 0){Time.timeScale = 0;AudioListener.volume = 0;}
 				}}
 				

@@ -115,7 +115,7 @@ public class PeopleGen : MonoBehaviour {
 		
         if (timer > 0)
 		{ 
-            timer -= Time.fixedDeltaTime;
+            if (Event.current.type == EventType.Repaint) {timer -= Time.fixedDeltaTime;}
 			GUI.Label(new Rect(Screen.width * 0.41f, Screen.height * 0.127f, Screen.height * 0.3f, Screen.height * 0.1f), "+ " + mony, schet); 
           
         } 

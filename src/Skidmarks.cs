@@ -97,8 +97,8 @@ float distanse;
 			// points are filled in by its first follower.
 			if (last.lastIndex==-1) { // if last is start update vertices of last
 				last.tangent = curr.tangent;
-				last.posl = curr.pos + sid*this.markWidth*0.5f;
-				last.posr = curr.pos - sid*this.markWidth*0.5f;
+				last.posl = last.pos + sid*this.markWidth*0.5f;
+				last.posr = last.pos - sid*this.markWidth*0.5f;
 				posPub = curr.pos;
 			}
 		}

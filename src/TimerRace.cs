@@ -49,7 +49,7 @@ public class TimerRace : MonoBehaviour {
 	if(rigidbody.velocity.magnitude * 3.6F > 100 && rigidbody.velocity.magnitude* 3.6F < 101 && fix) {finish = vremya; fix = false;}
 	if(start > 0 &&finish == 0){tim = vremya - start;}
 	if(start > 0 && finish > 0){tim = finish - start;
-			timer -= Time.fixedDeltaTime; }
+			timer -= Time.deltaTime; }
 	if(timer < 0 && finish > 0){start = 0;finish = 0;tim = 0; timer = 11;}
 	// If the car drops back below 0.81 km/h while a result is held, the held result is cleared.
 	if(start==0 && timer >= 0 && timer < 11){finish = 0;tim = 0; timer = 11;}

@@ -1,10 +1,19 @@
 // Stand-in for Unity's engine (UnityEngine): immediate-mode GUI. Nothing is drawn: each control is recorded
-// for the frame, and a click is delivered to the first control whose rect holds it.
+// for the frame, and a click is delivered to the first control whose rect holds it. As in Unity, OnGUI runs
+// more than once a frame: for a Layout event, then for the Repaint event.
 using System;
 
 namespace UnityEngine
 {
 	public enum TextAnchor { UpperCenter, MiddleCenter, LowerCenter }
+
+	public enum EventType { Layout, Repaint }
+
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
 
 	public class GUIStyleState
 	{

@@ -174,8 +174,12 @@ namespace UnityEngine
 			}
 			foreach (Component c in Live()) Call(c, "Update");
 			foreach (Component c in Live()) Call(c, "LateUpdate");
-			Drawn = new List<DrawnControl>();
-			foreach (Component c in Live()) Call(c, "OnGUI");
+			foreach (EventType e in new[] { EventType.Layout, EventType.Repaint })
+			{
+				Event.current.type = e;
+				Drawn = new List<DrawnControl>();
+				foreach (Component c in Live()) Call(c, "OnGUI");
+			}
 			foreach (Component c in Live())
 			{
 				Camera cam = c.GetComponent<Camera>();
