@@ -66,6 +66,15 @@ public class DrivingTests
 		Assert.Equal(0, Play.Find<Drivetrain>().gear);
 		Assert.True(car.BackLight[0].enabled);
 		Assert.True(Vector3.Dot(car.GetComponent<Rigidbody>().velocity, car.transform.forward) < -0.5f);
+		// Let go, rolled back to a near stop and held again, it backs up at once.
+		Play.Run("unkey DownArrow");
+		for (int i = 0; i < 1000 && car.GetComponent<Rigidbody>().velocity.magnitude > 0.01f; i++) Play.Run("frames 1");
+		Play.Run("key DownArrow");
+		for (int i = 0; i < 5; i++)
+		{
+			Play.Run("frames 1");
+			Assert.True(Vector3.Dot(car.GetComponent<Rigidbody>().velocity, car.transform.forward) < 0);
+		}
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ public class JobTests
 		Play.Click("<");
 		Play.Click(">");
 		Play.Click("on|off", 0.75f);
+		Play.Click("Setting2");
 		Play.Click("Play2");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(new[] { 2, 1, 1 }, new[] { "language", "YazikZadan", "sound" }.Select(k => PlayerPrefs.GetInt(k)));
@@ -90,6 +91,9 @@ public class JobTests
 	public void TouchButtonsAndTiltSteerTheCar()
 	{
 		Play.Race();
+		// At a standstill the wheel eases to full lock (90 degrees) in 1.2 s, once a frame: 15 degrees in 0.2 s.
+		Play.Run("touch 140 100", "frames 10", "untouch");
+		Assert.InRange(Play.Find<CarController>().rule.localRotation.eulerAngles.z, 12, 17);
 		Play.Run("touch 1158.9 100", "frames 100");
 		Assert.True(Play.Speed > 5);
 		Play.Run("untouch", "touch 140 100", "frames 20");
