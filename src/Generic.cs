@@ -119,7 +119,7 @@ public class Generic : MonoBehaviour
 
 
 			if(BONUS) {
-				GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+				GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 				foreach(GameObject pass  in Psg){pass.transform.position =new Vector3(pass.transform.position.x,pass.transform.position.y,pass.transform.position.z-k);}
 			}
 		}
@@ -148,7 +148,7 @@ public class Generic : MonoBehaviour
 			{insTT[i].Instantiated.transform.position =new Vector3(insTT[i].Instantiated.transform.position.x-k,insTT[i].Instantiated.transform.position.y,insTT[i].Instantiated.transform.position.z);}
 
 			if(BONUS) {
-				GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+				GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 				foreach(GameObject pass  in Psg){pass.transform.position =new Vector3(pass.transform.position.x-k,pass.transform.position.y,pass.transform.position.z);}
 			}
 
@@ -193,7 +193,7 @@ public class Generic : MonoBehaviour
 				if(BackGens.Count==2 & FwdGens.Count>5)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[FwdGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(FwdGens[FwdGens.Count-1].Instantiated);
@@ -202,7 +202,7 @@ public class Generic : MonoBehaviour
 				if(BackGens.Count==3 & FwdGens.Count>=5)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[FwdGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(FwdGens[FwdGens.Count-1].Instantiated);
@@ -211,7 +211,7 @@ public class Generic : MonoBehaviour
 				if(BackGens.Count==4 & FwdGens.Count==4)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[FwdGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(FwdGens[FwdGens.Count-1].Instantiated);
@@ -220,7 +220,7 @@ public class Generic : MonoBehaviour
 				if(BackGens.Count==5 & FwdGens.Count==3)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[FwdGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(FwdGens[FwdGens.Count-1].Instantiated);
@@ -229,7 +229,7 @@ public class Generic : MonoBehaviour
 				if(BackGens.Count>5 & FwdGens.Count==2)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[FwdGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(FwdGens[FwdGens.Count-1].Instantiated);
@@ -277,7 +277,7 @@ public class Generic : MonoBehaviour
 				if(FwdGens.Count==2 & BackGens.Count>5)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[BackGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(BackGens[BackGens.Count-1].Instantiated);
@@ -286,7 +286,7 @@ public class Generic : MonoBehaviour
 				if(FwdGens.Count==3 & BackGens.Count>=5)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[BackGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(BackGens[BackGens.Count-1].Instantiated);
@@ -295,7 +295,7 @@ public class Generic : MonoBehaviour
 				if(FwdGens.Count==4 & BackGens.Count==4)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[BackGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(BackGens[BackGens.Count-1].Instantiated);
@@ -304,7 +304,7 @@ public class Generic : MonoBehaviour
 				if(FwdGens.Count==5 & BackGens.Count==3)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[BackGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(BackGens[BackGens.Count-1].Instantiated);
@@ -313,7 +313,7 @@ public class Generic : MonoBehaviour
 				if(FwdGens.Count>5 & BackGens.Count==2)
 				{
 					if(BONUS) {
-						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+						GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 						foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[BackGens.Count-1].Instantiated.transform.position) Destroy(pass);}
 					}
 					Destroy(BackGens[BackGens.Count-1].Instantiated);
@@ -446,7 +446,7 @@ public class Generic : MonoBehaviour
 	void ForwardDestroy()
 	{
 		if(BONUS) {
-			GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+			GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 			foreach(GameObject pass  in Psg){if(pass.transform.position==FwdGens[0].Instantiated.transform.position) Destroy(pass);}
 		}
 		BackGens[0]=FwdGens[1];
@@ -469,7 +469,7 @@ public class Generic : MonoBehaviour
 	void BackDestroy()
 	{
 		if(BONUS) {
-			GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger") as GameObject[];
+			GameObject[] Psg =GameObject.FindGameObjectsWithTag("Passanger");
 			foreach(GameObject pass  in Psg){if(pass.transform.position==BackGens[0].Instantiated.transform.position) Destroy(pass);}
 		}
 		FwdGens[0]=BackGens[1];
