@@ -447,8 +447,8 @@ public class CarController : MonoBehaviour
 			KPP.verticalSlider.fixedWidth=Screen.height*0.116f;
 			
 			GUIStyle G=new GUIStyle(KPP.button);
-			float GY=Screen.height;
-			G.fontSize=(int)(GY/16);
+			float screenHeight=Screen.height;
+			G.fontSize=(int)(screenHeight/16);
 			// RightRule false puts the lever at the right edge; true puts it at the left.
 			if(RightRule==false && paus==0)
 			{

@@ -77,7 +77,7 @@ public class PauseAndStolknovenie : MonoBehaviour {
 	
 	public int money;
 	
-	private bool skin;
+	private bool moneySaved;
 	
 	public int Level = 1;
 	
@@ -183,24 +183,24 @@ public class PauseAndStolknovenie : MonoBehaviour {
 				bannerView.Show();
 			}
 		}
-		float hohoho = Screen.height;
-		stile0.fontSize = (int)(hohoho/15f);
-		km.fontSize = (int)(hohoho/20f);
-		Speedometr.fontSize = (int)(hohoho/13.2f);
-		Menu2.fontSize = (int)(hohoho/14.3f);
-		TimerStyle.fontSize = (int)(hohoho/19f);
+		float screenHeight = Screen.height;
+		stile0.fontSize = (int)(screenHeight/15f);
+		km.fontSize = (int)(screenHeight/20f);
+		Speedometr.fontSize = (int)(screenHeight/13.2f);
+		Menu2.fontSize = (int)(screenHeight/14.3f);
+		TimerStyle.fontSize = (int)(screenHeight/19f);
 		
 		GUIStyle myButton = new GUIStyle(KnopHastr.button);
-		myButton.fontSize = (int)(hohoho/21.8f);
+		myButton.fontSize = (int)(screenHeight/21.8f);
 		
 		GUIStyle style2 = new GUIStyle(GUI.skin.label);
 		style2.normal.textColor = new Color(1, 1, 1);
 		style2.alignment = TextAnchor.MiddleCenter;
-		style2.fontSize = (int)(hohoho/26.67f);
+		style2.fontSize = (int)(screenHeight/26.67f);
 		
 		GUIStyle myBox = new GUIStyle(GUI.skin.box);
 		myBox.alignment = TextAnchor.UpperCenter;
-		myBox.fontSize = (int)(hohoho/26.67f);
+		myBox.fontSize = (int)(screenHeight/26.67f);
 		myBox.normal.background = NastrFon;
 		
 		
@@ -215,8 +215,8 @@ public class PauseAndStolknovenie : MonoBehaviour {
 		if (paus == 0){GUI.Label(new Rect(5,Screen.height *0.035f,Screen.height*0.3f,Screen.height*0.1f),"km/h: " +(int)speed,Speedometr);}
 		
 		
-			schet.fontSize = (int)(hohoho/13.2f);
-			if (paus == 0){skin = false;
+			schet.fontSize = (int)(screenHeight/13.2f);
+			if (paus == 0){moneySaved = false;
 			
 				if (Level == 1 && Event.current.type == EventType.Repaint){
 					PlusMony += (rigidbody.velocity.magnitude * rigidbody.velocity.magnitude)/3600*Time.deltaTime;
@@ -232,8 +232,8 @@ public class PauseAndStolknovenie : MonoBehaviour {
 				}
 			}
 			
-			if (paus == 1 && !skin){
-				skin = true;
+			if (paus == 1 && !moneySaved){
+				moneySaved = true;
 				PlayerPrefs.SetInt("money",money + (int)PlusMony);
 			}
 			if (paus == 0){GUI.Label(new Rect(Screen.width * 0.39f, Screen.height *0.035f,Screen.height*0.3f,Screen.height*0.1f)," $ " + (int)PlusMony,schet);}
@@ -281,8 +281,8 @@ public class PauseAndStolknovenie : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("camera",sw);
 		
-		Menu1.fontSize = (int)(hohoho/12f);
-		Menu.fontSize = (int)(hohoho/13.7f);
+		Menu1.fontSize = (int)(screenHeight/12f);
+		Menu.fontSize = (int)(screenHeight/13.7f);
 		
 		if (paus == 0)
 			if (GUI.Button(new Rect(Screen.width*0.89f, Screen.height*0.021f,Screen.width*0.098f,Screen.height*0.126f)," ",Pause)){
