@@ -137,12 +137,11 @@ public class Drivetrain:MonoBehaviour {
 				
 				
 				
-				float MFT=(drivetrainTorque-engineFrictionTorque)/engineInertia;
+				engineAngularAcceleration=(drivetrainTorque-engineFrictionTorque)/engineInertia;
 				
 				
 				
 				
-				engineAngularAcceleration=MFT;
 			
 			
 			
